@@ -67,8 +67,48 @@ public static class Scenes
 		Button("Btn_Play", null, 8, -1.6f, menu, "moveTonextScene").GetComponent<BoxCollider>().size = new Vector3(2, 1, 1);
 	}
 
+	static GameObject Animated(GameObject g, float length)
+	{
+		g.AddComponent<tk2dSpriteAnimator>().clip.length = length;
+		return g;
+	}
+
+	/// <summary>A hand off-screen at local x 10 holding its draggable item at the item's rest position.</summary>
+	static GameObject Hand(string hand, string item, float x, float y, float handY = 0)
+	{
+		return Make(item, Make(hand, null, 10, handY), x, y, typeof(Drag));
+	}
+
 	static void Scene2()
 	{
+		var scene = Make("Scene2", null, 0, 0).AddComponent<scene2>();
+		Sounds();
+		Make("spSound", null, 0, 0, typeof(AudioSource));
+		Make("bowl", null, -1.9f, -0.6f);
+		foreach (string name in new[] { "milkInBowl", "beltButterinBowl", "bakingPouderinBowl", "eggInBowl", "flourInBowl" })
+			Scaled(Make(name, null, -1.9f, -0.5f), 0);
+		scene.bowl = Hidden(Animated(Make("batterBowl", null, -1.9f, -0.6f), 2f));
+		var bowl2 = Hidden(Make("bowl2", null, -1.9f, -0.6f));
+		scene.milkLayer = Hidden(Animated(Make("milkLayer", null, -1.9f, 0.5f), 0.5f));
+		scene.butterLayer = Hidden(Animated(Make("butterLayer", null, -1.9f, 0.5f), 0.5f));
+		scene.bakingPouderParticle = Hidden(Make("bakingPouderParticle", null, -1.9f, 0.5f));
+		scene.flourParticle = Hidden(Make("flourParticle", null, -1.9f, 0.5f));
+		scene.indicater = Make("indicater", null, -2.2f, 0.8f);
+		scene.nextBtn = Hidden(Button("nextBtn", null, 4f, -2.5f, scene.gameObject, "moveTonextScene"));
+		Make("milk-inCup", Hand("hand1", "milk-cup", -2.53f, -0.34f), 0, 0.1f);
+		Make("butter-inCup", Hand("hand2", "butter-Cup", -2.53f, -0.34f), 0, 0.1f);
+		Make("baking-Pouder", Hand("hand3", "spoon", -2.31f, -0.22f), 0, 0);
+		Animated(Hand("hand4", "egg", -1.74f, -0.99f), 1f);
+		Make("flour-inSpoon", Hand("hand5", "flour-ospoon", -2.31f, -0.22f), 0, 0);
+		var mixer = Hand("mixerHand", "mixer", -2.54f, -1.27f).GetComponent<Drag>();
+		mixer.bowl = scene.bowl;
+		mixer.bowl2 = bowl2;
+		scene.hand1 = GameObject.Find("hand1");
+		scene.hand2 = GameObject.Find("hand2");
+		scene.hand3 = GameObject.Find("hand3");
+		scene.hand4 = GameObject.Find("hand4");
+		scene.hand5 = GameObject.Find("hand5");
+		scene.hand6 = GameObject.Find("mixerHand");
 	}
 
 	static void Scene3()
