@@ -103,7 +103,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double now;
-		public static float time => (float)now;
 		public const float deltaTime = 1f / 30f;
 	}
 

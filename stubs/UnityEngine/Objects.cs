@@ -20,7 +20,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t = 0f)
 		{
-			if (obj != null) Engine.destroys.Add((obj, Time.time + t));
+			if (obj != null) Engine.destroys.Add((obj, Time.now + t));
 		}
 
 		public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
