@@ -62,6 +62,9 @@ public class scene3 : MonoBehaviour {
 	void Start () {
 
 		sceneCounter = 1;
+		s3Drag.isFilled = false;
+		s3Drag.is2ndTime = false;
+		s3Drag.canTakeCakeOnPlate = false;
 
 		// The sparkle is looked up by name, so the scene must hold an object called "sparkle" with
 		// a ParticleSystem or this throws; it is kept off until the final plate arrives.

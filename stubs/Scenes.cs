@@ -111,8 +111,49 @@ public static class Scenes
 		scene.hand6 = GameObject.Find("mixerHand");
 	}
 
+	/// <summary>A draggable item: a sprite with a box of this size.</summary>
+	static GameObject Item(string name, GameObject parent, float x, float y, float size)
+	{
+		var g = Make(name, parent, x, y, typeof(tk2dSprite), typeof(BoxCollider));
+		g.GetComponent<BoxCollider>().size = new Vector3(size, size, 1);
+		return g;
+	}
+
 	static void Scene3()
 	{
+		var scene = Make("Scene3", null, 0, 0).AddComponent<scene3>();
+		Sounds();
+		Make("spSound", null, 0, 0, typeof(AudioSource));
+		Button("stove", null, -8f, -1.9f, scene.gameObject, "stoveButtonTaped");
+		Make("Apple", null, -4f, 5f);
+		scene.indicater = Hidden(Make("indicater", null, -1.06f, -1f));
+		scene.indicater2 = Make("indicater2", null, 2.8f, 0.3f, typeof(tk2dSprite));
+		scene.indicater3 = Make("indicater3", null, -1.8f, -0.6f, typeof(tk2dSprite));
+		scene.fire = Hidden(Make("fire", null, -1.06f, -1.5f));
+		scene.panButter = Hidden(Make("panButter", null, -1f, -0.6f));
+		scene.panButter2 = Hidden(Make("panButter2", null, -1f, -0.6f));
+		scene.panButter3 = Hidden(Make("panButter3", null, -1f, -0.6f));
+		scene.panMeltButter = Scaled(Make("panMeltButter", null, -1f, -0.6f), 0);
+		scene.butterHand = Make("butterHand", null, 10f, -0.3f);
+		scene.butter1 = Item("butter1", scene.butterHand, -1.2f, -0.3f, 0.5f);
+		scene.butter2 = Item("butter2", scene.butterHand, -0.6f, -0.3f, 0.5f);
+		scene.butter3 = Item("butter3", scene.butterHand, 0f, -0.3f, 0.5f);
+		scene.bowlHand = Hidden(Make("bowlHand", null, 10f, -2.9f));
+		scene.bowlSpoon = Item("bowlSpoon", scene.bowlHand, 0.6721592f, 2.74f, 1f);
+		scene.bowlSpoonMixer = Scaled(Make("bowlSpoonMixer", scene.bowlSpoon, 0, 0), 0);
+		scene.plateHand = Hidden(Make("plateHand", null, 10f, -2.4f));
+		scene.plateSpoon = Item("plateSpoon", scene.plateHand, 0.31f, 2.9f, 1f);
+		scene.finalPlate = Make("finalPlate", scene.plateHand, 0f, 1.5f);
+		scene.slice1 = Hidden(Make("slice1", scene.finalPlate, -0.2f, 0));
+		scene.slice2 = Hidden(Make("slice2", scene.finalPlate, 0, 0));
+		scene.slice3 = Hidden(Make("slice3", scene.finalPlate, 0.2f, 0));
+		scene.pancake1_1 = Scaled(Animated(Make("pancake1_1", null, -1f, -0.8f), 2f), 0);
+		scene.pancake1_2 = Scaled(Animated(Make("pancake1_2", null, -1f, -0.8f), 2f), 0);
+		scene.pancake1_3 = Scaled(Animated(Make("pancake1_3", null, -1f, -0.8f), 2f), 0);
+		scene.pancake2_1 = Hidden(Animated(Make("pancake2_1", null, -1f, -0.04f), 2f));
+		scene.pancake2_2 = Hidden(Animated(Make("pancake2_2", null, -1f, -0.04f), 2f));
+		scene.pancake2_3 = Hidden(Animated(Make("pancake2_3", null, -1f, -0.04f), 2f));
+		scene.btn_Next = Hidden(Button("btn_Next", null, 4f, -2.5f, scene.gameObject, "moveTonextScene"));
 	}
 
 	static void Scene4()
