@@ -41,7 +41,9 @@ public static class Player
 
 	public static void Press(string name)
 	{
-		Vector3 p = Named(name).transform.position;
+		GameObject g = Named(name);
+		if (g == null) Console.WriteLine(name + ": not found");
+		Vector3 p = g == null ? Camera.main.ScreenToWorldPoint(Input.mousePosition) : g.transform.position;
 		Press(p.x, p.y);
 	}
 

@@ -156,8 +156,108 @@ public static class Scenes
 		scene.btn_Next = Hidden(Button("btn_Next", null, 4f, -2.5f, scene.gameObject, "moveTonextScene"));
 	}
 
+	/// <summary>Prefabs live outside the scene: a piece with a sprite and a box.</summary>
+	static GameObject[] Pieces(string name)
+	{
+		var pieces = new GameObject[3];
+		for (int i = 0; i < 3; i++) pieces[i] = Item(name + (i + 1), null, 0, 0, 1f).Unlist();
+		return pieces;
+	}
+
+	/// <summary>Topping prefabs: a box, Drag4 and its tag, child 0 "Pip_1" with FrameScript1 and child 1 with FrameScript.</summary>
+	static GameObject[] Toppings(string tag)
+	{
+		var toppings = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			var g = Make(tag + (i + 1), null, 0, 0, typeof(Drag4));
+			g.tag = tag + (i + 1);
+			Make("Pip_1", g, 0, 0, typeof(FrameScript1));
+			Make("x", g, 0, 0, typeof(FrameScript));
+			toppings[i] = g.Unlist();
+		}
+		return toppings;
+	}
+
+	/// <summary>A panel under the canvas and its scroll list of three item buttons aimed at it.</summary>
+	static GameObject Panel(GameObject canvas, string name, int list, Type script)
+	{
+		var panel = Make(name, canvas, 0, 0, script);
+		var scroll = Make("scrl" + list, canvas, 4.4f, 0);
+		for (int n = 1; n <= 3; n++)
+		{
+			var b = Make(scroll.name + "_item" + n, scroll, 0, 2.4f - 1.2f * n, typeof(BoxCollider)).AddComponent<UnityEngine.UI.Button>();
+			b.target = panel;
+			b.value = n;
+			b.down = "CakeBtnDown";
+			b.drag = "DragBtn";
+			b.up = "CakesBtnsUp";
+		}
+		return panel;
+	}
+
 	static void Scene4()
 	{
+		var scene = Make("Scene4", null, 0, 0).AddComponent<scene4>();
+		GameObject go = scene.gameObject;
+		Sounds();
+		Make("spSound", null, 0, 0, typeof(AudioSource));
+		Make("tap2", null, 0, 0, typeof(AudioSource));
+		scene.finalCake = Make("PanCake", null, 0, 0);
+		Make("plate", scene.finalCake, 0, -1.5f);
+		Make("pancakes", scene.finalCake, 0, -1f);
+		Make("base", scene.finalCake, 0.4f, -1.28f);
+		scene.indicater = Hidden(Make("indicater", null, 0, 1.5f));
+		scene.nextBtn = Hidden(Button("nextBtn", null, 4.3f, -2.6f, go, "moveTonextScene"));
+		Make("baseButtonBg", null, -5f, 2.7f);
+		Make("topCreamButtonBg", null, 5f, 2.7f);
+		Make("topButtonBg", null, 5f, 2.7f);
+		Button("baseCakeButton", null, -3f, 2.7f, go, "baseCakeButtonTaped");
+		Button("baseCreamButton", null, -1f, 2.7f, go, "baseCreamButtonTaped");
+		Button("topCakeButton", null, 1f, 2.7f, go, "topCakeButtonTaped");
+		Button("topCreamButton", null, 3f, 2.7f, go, "topCreamButtonTaped");
+
+		var frame = Make("Mid_obj_Frame", go, 10f, 0, typeof(FrameScript));
+		Button("frameX", frame, -0.7f, 0.7f, null, "XBttn_TopItems_Fun");
+		Button("frameRotate", frame, 0.7f, 0.7f, null, "RtBttn_Fun_Up", "RtBttn_Fun_Down");
+		Button("frameScaleUp", frame, 0.7f, -0.7f, null, "ScBttn_Fun_Up", "ScBttn_Fun_Down");
+		Button("frameScaleDown", frame, -0.7f, -0.7f, null, "ScUpFun_Up", "ScDwnFun_Down");
+		Button("frameClose", frame, 0, 1f, frame, "XBttn_Fun");
+		for (int i = 0; i < 5; i++)
+		{
+			Transform b = frame.transform.GetChild(i);
+			b.localPosition = new Vector3(b.localPosition.x, b.localPosition.y, -1f);
+			b.GetComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 1);
+		}
+
+		scene.canvasObj = Make("Canvas", null, 0, 0);
+		var basePanel = Panel(scene.canvasObj, "baseCakePanel", 1, typeof(Panel_4_1)).GetComponent<Panel_4_1>();
+		var creamPanel = Panel(scene.canvasObj, "baseCreamPanel", 2, typeof(Panel_4_2)).GetComponent<Panel_4_2>();
+		var topPanel = Panel(scene.canvasObj, "topCakePanel", 3, typeof(Panel_4_3)).GetComponent<Panel_4_3>();
+		var creamTopPanel = Panel(scene.canvasObj, "topCreamPanel", 4, typeof(Panel_4_4)).GetComponent<Panel_4_4>();
+		basePanel.indicater = creamPanel.indicater = topPanel.indicater = creamTopPanel.indicater = scene.indicater;
+		basePanel.CupCake = Pieces("baseCake");
+		creamPanel.Cake_Pip = Toppings("Pips_");
+		topPanel.Cake_Pip = Toppings("Toys_");
+		creamTopPanel.CupCake = Pieces("topCream");
+		creamPanel.Mid_obj_Frame = topPanel.Mid_obj_Frame = frame;
+		scene.baseCakePanel = basePanel.gameObject;
+		scene.baseCreamPanel = creamPanel.gameObject;
+		scene.topCakePanel = topPanel.gameObject;
+		scene.topCreamPanel = creamTopPanel.gameObject;
+		scene.scrl1 = GameObject.Find("scrl1");
+		scene.scrl2 = GameObject.Find("scrl2");
+		scene.scrl3 = GameObject.Find("scrl3");
+		scene.scrl4 = GameObject.Find("scrl4");
+		foreach (var g in new[] { scene.baseCreamPanel, scene.topCakePanel, scene.topCreamPanel, scene.scrl2, scene.scrl3, scene.scrl4 }) Hidden(g);
+
+		Button("Paused_Menu", null, -4.6f, 2.7f, go, "Paused_Fun");
+		var pause = Scaled(Make("P_Bg", null, 0, 0), 0);
+		pause.transform.localPosition = new Vector3(0, 0, -2f);
+		Button("Home", pause, -1.5f, 0, go, "Home_Fun");
+		Button("Back", pause, 0, 0, go, "Back_Fun");
+		Button("Restart", pause, 1.5f, 0, go, "Restart_Fun");
+		Button("P_Resume_X", pause, 2f, 1.2f, go, "Resume_Fun").GetComponent<tk2dButton>().enabled = false;
 	}
 
 	static void Scene5()

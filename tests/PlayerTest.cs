@@ -17,6 +17,8 @@ public abstract class PlayerTest : IDisposable
 
 	protected string Printed => output.ToString();
 
+	protected void ForgetPrinted() => output.GetStringBuilder().Clear();
+
 	protected static GameObject Get(string name) => Player.Named(name);
 
 	protected static Vector3 Position(string name) => Get(name).transform.position;
