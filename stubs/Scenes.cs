@@ -262,5 +262,14 @@ public static class Scenes
 
 	static void Scene5()
 	{
+		GameObject go = Make("Scene5", null, 0, 0, typeof(scene5));
+		Make("Click_1", null, 0, 0, typeof(AudioSource));
+		Make("tapToEat", null, 0, 2.4f);
+		Make("doll", null, -8f, -0.5f);
+		Button("Home", null, 7f, 2.4f, go, "home");
+		Button("replay", null, 7f, 1.2f, go, "replay");
+		Button("rateUs", null, 7f, 0, go, "rateUs");
+		Button("eatAgain", null, 3.624594f, 5f, go, "eatagain");
+		Hidden(Make("callout", Make("RateUsDialog", null, 0, 0, typeof(RateUSDailouge)), 0, 1f));
 	}
 }

@@ -12,25 +12,6 @@ public class Scene4Tests : PlayerTest
 
 	static Transform Cake => Get("PanCake").transform;
 
-	static void Place(string item, float x, float y)
-	{
-		Player.Press(item);
-		Player.Move(x, y);
-		Player.Release();
-		Player.Wait(0.6f);
-	}
-
-	static void Decorate()
-	{
-		Place("scrl1_item1", 0f, -1f);
-		Player.Tap("baseCreamButton");
-		Place("scrl2_item1", 0f, 0.5f);
-		Player.Tap("topCakeButton");
-		Place("scrl3_item1", 1f, -0.5f);
-		Player.Tap("topCreamButton");
-		Place("scrl4_item1", 0f, -1f);
-	}
-
 	static void OnlyShows(string panel, string list)
 	{
 		foreach (string name in new[] { "baseCakePanel", "baseCreamPanel", "topCakePanel", "topCreamPanel", "scrl1", "scrl2", "scrl3", "scrl4" })
