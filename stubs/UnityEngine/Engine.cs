@@ -134,7 +134,7 @@ namespace UnityEngine
 		public static Camera main { get; } = new Camera();
 
 		public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3((p.x - 640f) / 125f, (p.y - 400f) / 125f, p.z - 10f);
-		public Ray ScreenPointToRay(Vector3 p) => new Ray(ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)), new Vector3(0, 0, 1));
+		public Ray ScreenPointToRay(Vector3 p) => new Ray { origin = ScreenToWorldPoint(new Vector3(p.x, p.y, 0f)) };
 		internal static Vector3 WorldToScreenPoint(float x, float y) => new Vector3(x * 125f + 640f, y * 125f + 400f, 0f);
 	}
 
