@@ -48,10 +48,12 @@ public static class Scenes
 		return g;
 	}
 
-	static GameObject Sounds()
+	/// <summary>The click and sparkle sound and the sparkle that scenes 2 to 4 find by name.</summary>
+	static void Sounds()
 	{
 		Make("Click_1", null, 0, 0, typeof(AudioSource));
-		return Make("sparkle", null, 0, 0, typeof(ParticleSystem));
+		Make("spSound", null, 0, 0, typeof(AudioSource));
+		Make("sparkle", null, 0, 0, typeof(ParticleSystem));
 	}
 
 	static void Scene1()
@@ -74,16 +76,15 @@ public static class Scenes
 	}
 
 	/// <summary>A hand off-screen at local x 10 holding its draggable item at the item's rest position.</summary>
-	static GameObject Hand(string hand, string item, float x, float y, float handY = 0)
+	static GameObject Hand(string hand, string item, float x, float y)
 	{
-		return Make(item, Make(hand, null, 10, handY), x, y, typeof(Drag));
+		return Make(item, Make(hand, null, 10, 0), x, y, typeof(Drag));
 	}
 
 	static void Scene2()
 	{
 		var scene = Make("Scene2", null, 0, 0).AddComponent<scene2>();
 		Sounds();
-		Make("spSound", null, 0, 0, typeof(AudioSource));
 		Make("bowl", null, -1.9f, -0.6f);
 		foreach (string name in new[] { "milkInBowl", "beltButterinBowl", "bakingPouderinBowl", "eggInBowl", "flourInBowl" })
 			Scaled(Make(name, null, -1.9f, -0.5f), 0);
@@ -123,7 +124,6 @@ public static class Scenes
 	{
 		var scene = Make("Scene3", null, 0, 0).AddComponent<scene3>();
 		Sounds();
-		Make("spSound", null, 0, 0, typeof(AudioSource));
 		Button("stove", null, -8f, -1.9f, scene.gameObject, "stoveButtonTaped");
 		Make("Apple", null, -4f, 5f);
 		scene.indicater = Hidden(Make("indicater", null, -1.06f, -1f));
@@ -201,7 +201,6 @@ public static class Scenes
 		var scene = Make("Scene4", null, 0, 0).AddComponent<scene4>();
 		GameObject go = scene.gameObject;
 		Sounds();
-		Make("spSound", null, 0, 0, typeof(AudioSource));
 		Make("tap2", null, 0, 0, typeof(AudioSource));
 		scene.finalCake = Make("PanCake", null, 0, 0);
 		Make("plate", scene.finalCake, 0, -1.5f);
@@ -223,12 +222,7 @@ public static class Scenes
 		Button("frameScaleUp", frame, 0.7f, -0.7f, null, "ScBttn_Fun_Up", "ScBttn_Fun_Down");
 		Button("frameScaleDown", frame, -0.7f, -0.7f, null, "ScUpFun_Up", "ScDwnFun_Down");
 		Button("frameClose", frame, 0, 1f, frame, "XBttn_Fun");
-		for (int i = 0; i < 5; i++)
-		{
-			Transform b = frame.transform.GetChild(i);
-			b.localPosition = new Vector3(b.localPosition.x, b.localPosition.y, -1f);
-			b.GetComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 1);
-		}
+		for (int i = 0; i < 5; i++) frame.transform.GetChild(i).GetComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 1);
 
 		scene.canvasObj = Make("Canvas", null, 0, 0);
 		var basePanel = Panel(scene.canvasObj, "baseCakePanel", 1, typeof(Panel_4_1)).GetComponent<Panel_4_1>();
