@@ -23,9 +23,18 @@ namespace UnityEngine
 			if (Step(r)) routines.Add(r);
 		}
 
+		/// <summary>Runs a coroutine to its next yield; as in Unity, one that throws is logged and ends.</summary>
 		static bool Step(Routine r)
 		{
-			if (!r.body.MoveNext()) return false;
+			try
+			{
+				if (!r.body.MoveNext()) return false;
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine(e);
+				return false;
+			}
 			r.at = Time.now + (r.body.Current is WaitForSeconds w ? w.seconds : 0);
 			r.frame = frame;
 			return true;
