@@ -15,7 +15,7 @@ namespace UnityEngine
 		// As in Unity, a destroyed object compares equal to null.
 		public static bool operator ==(Object a, Object b) => ReferenceEquals(a, b) || (a is null || a.destroyed) && (b is null || b.destroyed);
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public override bool Equals(object other) => other is Object o && this == o;
+		public override bool Equals(object other) => ReferenceEquals(this, other);
 		public override int GetHashCode() => base.GetHashCode();
 
 		public static void Destroy(Object obj, float t = 0f)
