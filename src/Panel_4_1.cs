@@ -84,10 +84,10 @@ public void CakesBtnsUp(int check_cakes2) {
 					// -2.01 and 1.78; the edges count as a miss.
 					if (CupCakeObj.transform.position.x > -1.99f && CupCakeObj.transform.position.x < 2 && CupCakeObj.transform.position.y > -2.01f && CupCakeObj.transform.position.y < 1.78f) {                        
 						Debug.Log ("In React");
-						// Index 2 is destroyed and the new base takes its sibling slot, so exactly
-						// one base sits at that position; with exactly two children GetChild(2) is
-						// out of range.
-						if (GameObject.Find ("PanCake").transform.childCount >= 2) {
+						// With three or more children index 2 is destroyed and the new base takes
+						// its sibling slot, so exactly one base sits at that position; otherwise
+						// it goes last.
+						if (GameObject.Find ("PanCake").transform.childCount >= 3) {
 							Destroy (GameObject.Find ("PanCake").transform.GetChild (2).gameObject, 0.01f);
 							CupCakeObj.transform.SetParent (GameObject.Find ("PanCake").transform);
 							CupCakeObj.transform.SetSiblingIndex (2);

@@ -58,6 +58,16 @@ public class Scene4Tests : PlayerTest
 	}
 
 	[Fact]
+	public void BaseCakeOnAPanOfTwoGoesLast()
+	{
+		Object.Destroy(Get("base"));
+		Place("scrl1_item2", 0f, -1f);
+		Assert.Equal(3, Cake.childCount);
+		Assert.Equal("baseCake2", Cake.GetChild(2).name);
+		Assert.True(scene4.baseCreamButtonIsSelectable);
+	}
+
+	[Fact]
 	public void BaseCakeOutsideTheZoneOrWithoutADragIsNotPlaced()
 	{
 		Player.Tap("scrl1_item1");
