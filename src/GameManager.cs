@@ -16,7 +16,7 @@ public class GameManager {
 
 	public int choose_cakes;
 
-	public int i_isCake_1, i_isCake_2, i_isCake_3;
+	public int i_isCake_1, i_isCake_2, i_isCake_3, i_isCake_4;
 	public bool b_isCake_1, b_isCake_2, b_isCake_3;
 
 	public int i_isNext_Btn;

@@ -105,10 +105,8 @@ public void CakesBtnsUp(int check_cakes2) {
 								// This tag is what Update's raycast looks for when reselecting a
 								// placed topping.
 								PipObj.transform.tag = "toping";
-								// Writes the same i_isCake_1 field as the base panel, so a topping
-								// drop overwrites the stored base choice.
-								GameManager.Instance.i_isCake_1 = check_cakes2;
-								print ("Cake_1 :" + GameManager.Instance.i_isCake_1);
+								GameManager.Instance.i_isCake_2 = check_cakes2;
+								print ("Cake_2 :" + GameManager.Instance.i_isCake_2);
 						}
 				} else {
 						MyElsePart ();

@@ -108,8 +108,8 @@ public void CakesBtnsUp(int check_cakes2) {
 								GameManager.Instance.i_isNext_Btn = 4;
 								// Tagged so Update's raycast can reselect this item for adjusting.
 								PipObj.transform.tag = "toping";
-								GameManager.Instance.i_isCake_1 = check_cakes2;
-								print ("Cake_1 :" + GameManager.Instance.i_isCake_1);
+								GameManager.Instance.i_isCake_3 = check_cakes2;
+								print ("Cake_3 :" + GameManager.Instance.i_isCake_3);
 						}
 				} else {
 						MyElsePart ();

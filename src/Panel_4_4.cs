@@ -142,8 +142,8 @@ public class Panel_4_4 : MonoBehaviour
 								Destroy(CakeUpObj.GetComponent<BoxCollider>());
 							
 								GameManager.Instance.b_isNext_Btn_1 = true;
-								GameManager.Instance.i_isCake_1 = check_cakes2;
-								print("Cake_1 :" +GameManager.Instance.i_isCake_1);
+								GameManager.Instance.i_isCake_4 = check_cakes2;
+								print("Cake_4 :" +GameManager.Instance.i_isCake_4);
 							}
 						}
 						else

@@ -88,7 +88,7 @@ public class Scene4Tests : PlayerTest
 	}
 
 	[Fact]
-	public void CreamAndTopDecorationAreTaggedAndFramed()
+	public void CreamAndTopDecorationAreTaggedAndFramedAndEachPieceKeepsItsChoice()
 	{
 		Place("scrl1_item1", 0f, -1f);
 		Player.Tap("baseCreamButton");
@@ -101,6 +101,7 @@ public class Scene4Tests : PlayerTest
 		Assert.Same(cream.GetChild(1).gameObject, frame.GetChild(0).GetComponent<tk2dButton>().targetObject);
 		for (int i = 1; i <= 3; i++) Assert.Same(cream.GetChild(0).gameObject, frame.GetChild(i).GetComponent<tk2dButton>().targetObject);
 		Assert.True(scene4.topCakeButtonIsSelectable);
+		Assert.Equal((1, 3), (GameManager.Instance.i_isCake_1, GameManager.Instance.i_isCake_2));
 		Player.Tap("topCakeButton");
 		Place("scrl3_item2", 1f, -0.5f);
 		Transform top = Cake.GetChild(4);
@@ -108,6 +109,9 @@ public class Scene4Tests : PlayerTest
 		Assert.Equal("toping", top.tag);
 		Assert.Same(top, frame.parent);
 		Assert.True(scene4.topCreamButtonIsSelectable);
+		Player.Tap("topCreamButton");
+		Place("scrl4_item2", 0f, -1f);
+		Assert.Equal((1, 3, 2, 2), (GameManager.Instance.i_isCake_1, GameManager.Instance.i_isCake_2, GameManager.Instance.i_isCake_3, GameManager.Instance.i_isCake_4));
 	}
 
 	[Fact]
