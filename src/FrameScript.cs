@@ -62,9 +62,7 @@ public class FrameScript : MonoBehaviour {
 		}
 		if(b_isScaleUp)
 		{
-			// The counter keeps moving past the bounds while held, so after holding past 1.0 the
-			// scale-down button must first wind it back before the size changes again.
-			f_isScaling += 0.005f;
+			f_isScaling = Mathf.Min(f_isScaling + 0.005f, 1.0f);
 			if(f_isScaling <= 1.0f)
 			{
 				
@@ -76,7 +74,7 @@ public class FrameScript : MonoBehaviour {
 		}
 		if(b_isScaleDown)
 		{
-			f_isScaling -= 0.005f;
+			f_isScaling = Mathf.Max(f_isScaling - 0.005f, 0.5f);
 			if(f_isScaling >= 0.5f)
 			{
 				

@@ -53,9 +53,7 @@ public class FrameScript1 : MonoBehaviour {
 		}
 		if(b_isScaleUp)
 		{
-			// Holding past 2.0 keeps raising the counter, so shrinking later is delayed by the
-			// overshoot; e.g. 0.5 over takes 100 frames to undo.
-			f_isScaling += 0.005f;
+			f_isScaling = Mathf.Min(f_isScaling + 0.005f, 2.0f);
 			if(f_isScaling <= 2.0f)
 			{
 				
@@ -67,7 +65,7 @@ public class FrameScript1 : MonoBehaviour {
 		}
 		if(b_isScaleDown)
 		{
-			f_isScaling -= 0.005f;
+			f_isScaling = Mathf.Max(f_isScaling - 0.005f, 1f);
 			if(f_isScaling >= 1f)
 			{
 				

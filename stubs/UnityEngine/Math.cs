@@ -1,4 +1,4 @@
-// Unity engine stand-in: vectors, a rotation held as Euler angles, and the ray types.
+// Unity engine stand-in: vectors, Mathf's min and max, a rotation held as Euler angles, and the ray types.
 using System;
 using System.Globalization;
 
@@ -24,6 +24,12 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
+	}
+
+	public static class Mathf
+	{
+		public static float Min(float a, float b) => Math.Min(a, b);
+		public static float Max(float a, float b) => Math.Max(a, b);
 	}
 
 	public struct Quaternion
