@@ -20,7 +20,8 @@ public class Drag : MonoBehaviour
         // to it.
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         canIndicate = true;
-		// The cursor stays hidden for the whole drag and is shown again in OnMouseUp.
+		// The cursor stays hidden for the whole drag and is shown again in OnMouseUp, or when the
+		// item reaches the bowl and its Drag is removed.
 		Cursor.visible = false;
 
         if (ActionDownEvent != null)
@@ -53,30 +54,35 @@ public class Drag : MonoBehaviour
                             // Removing Drag stops this ingredient from being dragged again, and
                             // the counter moves on to the next one.
                             Destroy(GameObject.Find("milk-cup").GetComponent<Drag>());
+                            Cursor.visible = true;
                             scene2.handCounter++;
                         }
                         else if (scene2.handCounter == 2)
                         {
                             GameObject.Find("Scene2").GetComponent<scene2>().moveButter_CupBack();
                             Destroy(GameObject.Find("butter-Cup").GetComponent<Drag>());
+                            Cursor.visible = true;
                             scene2.handCounter++;
                         }
                         else if (scene2.handCounter == 3)
                         {
                             GameObject.Find("Scene2").GetComponent<scene2>().moveBakingPouder_SpoonBack();
                             Destroy(GameObject.Find("spoon").GetComponent<Drag>());
+                            Cursor.visible = true;
                             scene2.handCounter++;
                         }
                         else if (scene2.handCounter == 4)
                         {
                             GameObject.Find("Scene2").GetComponent<scene2>().moveEgg_Back();
                             Destroy(GameObject.Find("egg").GetComponent<Drag>());
+                            Cursor.visible = true;
                             scene2.handCounter++;
                         }
                         else if (scene2.handCounter == 5)
                         {
                             GameObject.Find("Scene2").GetComponent<scene2>().moveFlour_Back();
                             Destroy(GameObject.Find("flour-ospoon").GetComponent<Drag>());
+                            Cursor.visible = true;
                             scene2.handCounter++;
                         }
                     }

@@ -57,17 +57,21 @@ public class s3Drag : MonoBehaviour {
 							// method still runs.
 							gameObject.SetActive (false);
 							Destroy (gameObject.GetComponent<s3Drag> ());
+							Cursor.visible = true;
 							GameObject.Find ("Scene3").GetComponent<scene3> ().meltButter ();
 
 						} else if (tag == 2 && isFilled) {
 							Destroy (gameObject.GetComponent<s3Drag> ());
+							Cursor.visible = true;
 							GameObject.Find ("Scene3").GetComponent<scene3> ().dropMixerInotPan ();
 						} else if (tag == 3 && is2ndTime == false) {
 							Destroy (gameObject.GetComponent<s3Drag> ());
+							Cursor.visible = true;
 							GameObject.Find ("Scene3").GetComponent<scene3> ().changeSideofCake ();
 							is2ndTime = true;
 						} else if (tag == 3 && is2ndTime) {
 							Destroy (gameObject.GetComponent<s3Drag> ());
+							Cursor.visible = true;
 							GameObject.Find ("Scene3").GetComponent<scene3> ().makeCakechildofSpoon ();
 						}
 
@@ -83,12 +87,14 @@ public class s3Drag : MonoBehaviour {
 					if (transform.position.y < -0.35f) {
 						if (tag == 2 && isFilled == false) {
 							Destroy (gameObject.GetComponent<s3Drag> ());
+							Cursor.visible = true;
 							GameObject.Find ("Scene3").GetComponent<scene3> ().fillSpoon ();
 							// Once this is set, the spoon acts only in the first zone.
 							isFilled = true;
 
 						} else if (tag == 3 && canTakeCakeOnPlate) {
 							Destroy (gameObject.GetComponent<s3Drag> ());
+							Cursor.visible = true;
 							GameObject.Find ("Scene3").GetComponent<scene3> ().takeCakeOnPlate ();
 						}
 					} 
