@@ -104,12 +104,12 @@ public class Drag : MonoBehaviour
                         {
                             bowl.GetComponent<tk2dSpriteAnimator>().Play();
                             // canResume is false only on the first frame in the zone. After that,
-                            // each frame also resumes the clip paused in OnMouseUp and sets myFun
-                            // as its completion callback.
+                            // each frame also resumes the clip paused in OnMouseUp and sets
+                            // finishMixing as its completion callback.
                             if (canResume)
                             {
                                 bowl.GetComponent<tk2dSpriteAnimator>().Resume();
-                                bowl.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = myFun;
+                                bowl.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = finishMixing;
                             }
                             canResume = true;
                             print("chl gya...");
@@ -166,7 +166,7 @@ public class Drag : MonoBehaviour
     /// Runs when the bowl clip completes. It lets the next button appear, swaps bowl for bowl2 and
     /// sends mixerHand off to x 10.
     /// </summary>
-    void myFun(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+    void finishMixing(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
     {
         scene2.nextBtnBecomeVisible = true;
         bowl.GetComponent<tk2dSpriteAnimator>().enabled = false;

@@ -229,7 +229,7 @@ public class scene3 : MonoBehaviour {
 			pancake1_3.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = bringCakePlate;
 		}
 	}
-	private void bringCakePlate(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	private void bringCakePlate(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 		plateHand.SetActive (true);
 		iTween.MoveTo (plateHand , iTween.Hash ("speed",7,"x",2.82f,"easeType",iTween.EaseType.linear,"oncomplete","showIndi2","oncompletetarget",gameObject));
@@ -309,7 +309,7 @@ public class scene3 : MonoBehaviour {
 	/// The cooked side's animation must finish before the plate spoon can be dragged to lift the
 	/// pancake.
 	/// </summary>
-	private void addAgainDragTothePlateSpoon(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	private void addAgainDragTothePlateSpoon(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 		plateSpoon.AddComponent<s3Drag>();
 		plateSpoon.GetComponent<s3Drag>().tag = 3;
