@@ -115,7 +115,7 @@ public void CakesBtnsUp(int check_cakes2) {
 							print ("Cake_1 :" + GameManager.Instance.i_isCake_1);
 						}
 					} else {
-						MyElsePart ();
+						ThrowAway ();
 					}                
 			}
 			// Cleared on both hit and miss so the next press always spawns a fresh copy.
@@ -124,7 +124,7 @@ public void CakesBtnsUp(int check_cakes2) {
 	}
 }
 
-private void MyElsePart(){                      
+private void ThrowAway(){                      
 				indicater.SetActive (false);
 				moveStart = true;
 				Destroy (CupCakeObj.GetComponent<Drag> ());

@@ -109,7 +109,7 @@ public void CakesBtnsUp(int check_cakes2) {
 								print ("Cake_2 :" + GameManager.Instance.i_isCake_2);
 						}
 				} else {
-						MyElsePart ();
+						ThrowAway ();
 				}
 			}
 			PipObj = null;
@@ -117,7 +117,7 @@ public void CakesBtnsUp(int check_cakes2) {
 	}
 }
 
-private void MyElsePart(){                      
+private void ThrowAway(){                      
 				indicater.SetActive (false);
 				moveStart = true;	
 				// Only Drag4 is removed here; the collider stays for the short time before the

@@ -112,7 +112,7 @@ public void CakesBtnsUp(int check_cakes2) {
 								print ("Cake_3 :" + GameManager.Instance.i_isCake_3);
 						}
 				} else {
-						MyElsePart ();
+						ThrowAway ();
 				}
 			}
 			// Cleared on both hit and miss so each press spawns a new copy.
@@ -121,7 +121,7 @@ public void CakesBtnsUp(int check_cakes2) {
 	}
 }
 
-private void MyElsePart(){                      
+private void ThrowAway(){                      
 				indicater.SetActive (false);
 				moveStart = true;
 				Destroy (PipObj.GetComponent<Drag4> ());			                                                                                

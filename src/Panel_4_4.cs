@@ -148,12 +148,12 @@ public class Panel_4_4 : MonoBehaviour
 						}
 						else
 						{
-							MyElsePart();
+							ThrowAway();
 						}
 					}					
 					else
 					{
-						MyElsePart();
+						ThrowAway();
 					}
 				}
 
@@ -169,7 +169,7 @@ public class Panel_4_4 : MonoBehaviour
 	/// Throw-away path for a drop outside the zone: adds a gravity body, spins and shrinks the
 	/// piece, and destroys it after 0.6 s.
 	/// </summary>
-	void MyElsePart()
+	void ThrowAway()
 	{
 		indicater.SetActive(false);
 		moveStart = true;			
