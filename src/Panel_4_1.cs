@@ -70,7 +70,7 @@ public void DragBtn(){
 }
 
 //----------------------------- Reaction when Button up ------------------------------------
-public void CakesBtnsUp(int check_cakes2) {
+public void CakesBtnsUp(int check_cakes) {
 	if (GameManager.Instance.i_isStory == 1) {
 		Debug.Log ("Up btn");
 		moveStart = false;
@@ -111,7 +111,7 @@ public void CakesBtnsUp(int check_cakes2) {
 							Destroy (CupCakeObj.GetComponent<BoxCollider> ());		                                                                               
 							// Unlocks the next step; only a successful drop sets these flags.
 							GameManager.Instance.b_isNext_Btn_1 = true;
-							GameManager.Instance.i_isCake_1 = check_cakes2;
+							GameManager.Instance.i_isCake_1 = check_cakes;
 							print ("Cake_1 :" + GameManager.Instance.i_isCake_1);
 						}
 					} else {

@@ -61,7 +61,7 @@ public void DragBtn(){
 		}
 }
 //----------------------------- Reaction when Button up ------------------------------------
-public void CakesBtnsUp(int check_cakes2) {		
+public void CakesBtnsUp(int check_cakes) {		
 	// Unlike the base panel, drops are accepted when i_isStory is 0 or 1.
 	if (GameManager.Instance.i_isStory == 1 || GameManager.Instance.i_isStory == 0) {
 		Debug.Log ("Up btn");
@@ -105,7 +105,7 @@ public void CakesBtnsUp(int check_cakes2) {
 								// This tag is what Update's raycast looks for when reselecting a
 								// placed topping.
 								PipObj.transform.tag = "toping";
-								GameManager.Instance.i_isCake_2 = check_cakes2;
+								GameManager.Instance.i_isCake_2 = check_cakes;
 								print ("Cake_2 :" + GameManager.Instance.i_isCake_2);
 						}
 				} else {
@@ -143,28 +143,28 @@ void Update(){
 			// GetKey fires every frame while Escape is held, not once per press.
 			Application.LoadLevel (Application.loadedLevel - 1);
 		}
-		Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);		
-		RaycastHit hit2;
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);		
+		RaycastHit hit;
 			if (GameManager.Instance.i_isStory == 1) {				
 					if (Input.GetMouseButtonDown (0)) {
 							// Reselection only starts inside this screen-area band, x within ±4.71
 							// and y between -1.96 and 1.0 on the ray origin.
-							if (ray2.origin.x < 4.71f && ray2.origin.x > -4.71f && ray2.origin.y < 1.0f && ray2.origin.y > -1.96f) {
+							if (ray.origin.x < 4.71f && ray.origin.x > -4.71f && ray.origin.y < 1.0f && ray.origin.y > -1.96f) {
 									Debug.Log ("React Start");
 									// Needs a 3D collider within 100 units tagged "toping"; a hit
 									// on anything else leaves the frame where it is.
-									if (Physics.Raycast (ray2, out hit2, 100) && hit2.collider.transform.tag == "toping") {
+									if (Physics.Raycast (ray, out hit, 100) && hit.collider.transform.tag == "toping") {
 											Debug.Log ("React hitttttt 2");
 											// Moves the shared edit frame onto the tapped topping
 											// and rebinds its four buttons with the same child
 											// mapping used at placement.
-											Mid_obj_Frame.transform.parent = hit2.collider.gameObject.transform;
+											Mid_obj_Frame.transform.parent = hit.collider.gameObject.transform;
 											Mid_obj_Frame.transform.localPosition = new Vector2 (0, 0);
 											Mid_obj_Frame.transform.localScale = new Vector2 (1.0f, 1.0f);
-											Mid_obj_Frame.transform.GetChild (0).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (1).gameObject;
-											Mid_obj_Frame.transform.GetChild (1).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (0).gameObject;
-											Mid_obj_Frame.transform.GetChild (2).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (0).gameObject;
-											Mid_obj_Frame.transform.GetChild (3).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (0).gameObject;
+											Mid_obj_Frame.transform.GetChild (0).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (1).gameObject;
+											Mid_obj_Frame.transform.GetChild (1).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (0).gameObject;
+											Mid_obj_Frame.transform.GetChild (2).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (0).gameObject;
+											Mid_obj_Frame.transform.GetChild (3).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (0).gameObject;
 									}
 							}
 					}

@@ -62,7 +62,7 @@ public void DragBtn(){
 		}
 }
 //----------------------------- Reaction when Button up ------------------------------------
-public void CakesBtnsUp(int check_cakes2) {		
+public void CakesBtnsUp(int check_cakes) {		
 	// Drops are accepted when i_isStory is 0 or 1, but reselection in Update only runs when it is
 	// 1.
 	if (GameManager.Instance.i_isStory == 1 || GameManager.Instance.i_isStory == 0) {
@@ -108,7 +108,7 @@ public void CakesBtnsUp(int check_cakes2) {
 								GameManager.Instance.i_isNext_Btn = 4;
 								// Tagged so Update's raycast can reselect this item for adjusting.
 								PipObj.transform.tag = "toping";
-								GameManager.Instance.i_isCake_3 = check_cakes2;
+								GameManager.Instance.i_isCake_3 = check_cakes;
 								print ("Cake_3 :" + GameManager.Instance.i_isCake_3);
 						}
 				} else {
@@ -147,25 +147,25 @@ void Update(){
 			// repeatedly.
 			Application.LoadLevel (Application.loadedLevel - 1);
 		}
-		Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);		
-		RaycastHit hit2;
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);		
+		RaycastHit hit;
 			if (GameManager.Instance.i_isStory == 1) {				
 					if (Input.GetMouseButtonDown (0)) {
 							// Reselection only starts inside this band, x within ±4.71 and y
 							// between -1.96 and 1.0 on the ray origin.
-							if (ray2.origin.x < 4.71f && ray2.origin.x > -4.71f && ray2.origin.y < 1.0f && ray2.origin.y > -1.96f) {
+							if (ray.origin.x < 4.71f && ray.origin.x > -4.71f && ray.origin.y < 1.0f && ray.origin.y > -1.96f) {
 									Debug.Log ("React Start");
 									// Only a collider tagged "toping" within 100 units moves the
 									// edit frame; other hits are ignored.
-									if (Physics.Raycast (ray2, out hit2, 100) && hit2.collider.transform.tag == "toping") {
+									if (Physics.Raycast (ray, out hit, 100) && hit.collider.transform.tag == "toping") {
 											Debug.Log ("React hitttttt 2");
-											Mid_obj_Frame.transform.parent = hit2.collider.gameObject.transform;
+											Mid_obj_Frame.transform.parent = hit.collider.gameObject.transform;
 											Mid_obj_Frame.transform.localPosition = new Vector2 (0, 0);
 											Mid_obj_Frame.transform.localScale = new Vector2 (1.0f, 1.0f);
-											Mid_obj_Frame.transform.GetChild (0).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (1).gameObject;
-											Mid_obj_Frame.transform.GetChild (1).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (0).gameObject;
-											Mid_obj_Frame.transform.GetChild (2).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (0).gameObject;
-											Mid_obj_Frame.transform.GetChild (3).GetComponent<tk2dButton> ().targetObject = hit2.collider.gameObject.transform.GetChild (0).gameObject;
+											Mid_obj_Frame.transform.GetChild (0).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (1).gameObject;
+											Mid_obj_Frame.transform.GetChild (1).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (0).gameObject;
+											Mid_obj_Frame.transform.GetChild (2).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (0).gameObject;
+											Mid_obj_Frame.transform.GetChild (3).GetComponent<tk2dButton> ().targetObject = hit.collider.gameObject.transform.GetChild (0).gameObject;
 									}
 							}
 					}

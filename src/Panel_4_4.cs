@@ -82,7 +82,7 @@ public class Panel_4_4 : MonoBehaviour
 	/// Acts only when a press and at least one drag both happened; a press released without
 	/// dragging spawned nothing and leaves the selection set.
 	/// </summary>
-	public void CakesBtnsUp(int check_cakes2)
+	public void CakesBtnsUp(int check_cakes)
 	{		
 	if(GameManager.Instance.i_isStory == 1)
 	{
@@ -142,7 +142,7 @@ public class Panel_4_4 : MonoBehaviour
 								Destroy(CakeUpObj.GetComponent<BoxCollider>());
 							
 								GameManager.Instance.b_isNext_Btn_1 = true;
-								GameManager.Instance.i_isCake_4 = check_cakes2;
+								GameManager.Instance.i_isCake_4 = check_cakes;
 								print("Cake_4 :" +GameManager.Instance.i_isCake_4);
 							}
 						}
